@@ -1,0 +1,38 @@
+using System.IO;
+using System.Reflection;
+
+namespace OMHelp
+{
+   public class CHelp
+   {
+
+      public static string DajIndeks()
+      //id mojego folderu z plikami Help.
+      {
+         const string directory = "Help";
+         string fileName = "index.htm";
+
+         DirectoryInfo folder = new DirectoryInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + directory);
+         FileInfo[] f = folder.GetFiles(fileName);
+         return ((FileInfo)f.GetValue(0)).FullName;
+      }
+
+      public static string DajIndeks(string file_name)
+      {
+         string directory = "Help";
+
+         DirectoryInfo folder = new DirectoryInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + directory);
+         FileInfo[] f = folder.GetFiles(file_name);
+         return ((FileInfo)f.GetValue(0)).FullName;
+
+      }
+      public static string DajSciezke(string file_name)
+      {
+         string directory = "Help";
+
+         DirectoryInfo folder = new DirectoryInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + directory);
+         return folder + "\\" + file_name;
+
+      }
+   }
+}
