@@ -7,7 +7,6 @@ using GWPBaseObj;
 using GWOPConversion;
 using OMErrorHelper;
 using OMDictionaries;
-using GWOPUtils;
 using GWOPObj;
 using System.Windows.Forms;
 using OMUtils;

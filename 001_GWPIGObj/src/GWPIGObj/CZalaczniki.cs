@@ -1,0 +1,12 @@
+using System;
+
+namespace GWPIGObj
+{
+    /// <summary>
+    /// Załączniki do wniosku.
+    /// </summary>
+    [Serializable]
+    public class CZalaczniki
+    {
+    }
+}
