@@ -1431,7 +1431,7 @@ namespace GWPIGObj
                     CPozycjaHarmonogram poprzednia = Harmonogram[licznik - 1];
                     if (pozycja_2.KolejnyPo(poprzednia) == false)
                     {
-                        komunikat = String.Format("kwartał/rok w wierszach {0} i {1} harmonogramu nie są kolejne", licznik + 1, licznik + 2);
+                        komunikat = String.Format("kwartał/rok w wierszach {0} i {1} harmonogramu nie są kolejne", licznik, licznik + 1);
                         lista.Add(new CError("labelErr", komunikat, "HARMONOGRAM: " + komunikat, typeHarmonogramForm));
                     }
                 }
