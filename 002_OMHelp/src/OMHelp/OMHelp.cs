@@ -12,7 +12,7 @@ namespace OMHelp
          const string directory = "Help";
          string fileName = "index.htm";
 
-         DirectoryInfo folder = new DirectoryInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + directory);
+         DirectoryInfo folder = new DirectoryInfo(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), directory));
          FileInfo[] f = folder.GetFiles(fileName);
          return ((FileInfo)f.GetValue(0)).FullName;
       }
@@ -21,7 +21,7 @@ namespace OMHelp
       {
          string directory = "Help";
 
-         DirectoryInfo folder = new DirectoryInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + directory);
+         DirectoryInfo folder = new DirectoryInfo(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), directory));
          FileInfo[] f = folder.GetFiles(file_name);
          return ((FileInfo)f.GetValue(0)).FullName;
 
@@ -30,8 +30,8 @@ namespace OMHelp
       {
          string directory = "Help";
 
-         DirectoryInfo folder = new DirectoryInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + directory);
-         return folder + "\\" + file_name;
+         DirectoryInfo folder = new DirectoryInfo(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), directory));
+         return Path.Combine(folder.ToString(), file_name);
 
       }
    }
