@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Xml.Serialization;
-using GWOPObj;
 using GWPIGObj;
 using Xunit;
 
