@@ -101,6 +101,8 @@ namespace Tests
                 w => { w.INSTYTUCJE_KWOTA_PLATNOSC_ZALICZKOWA = 100; w.INSTYTUCJE_KWOTA_PLATNOSC_KONCOWA = 900; });
             MaOstrzezenie("INSTYTUCJA: Błędny ostatni człon numeru wniosku o płatność - powienien zawierać się między 01-99",
                 w => w.INSTYTUCJE_NUMER_WNIOSKU_NR = "1");
+            MaOstrzezenie("INSTYTUCJA: Błędny ostatni człon numeru wniosku o płatność - powienien zawierać się między 01-99",
+                w => w.INSTYTUCJE_NUMER_WNIOSKU_NR = "1_");
         }
 
         [Fact]

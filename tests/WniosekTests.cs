@@ -97,6 +97,8 @@ namespace Tests
             Assert.Equal("I", odczytany.Harmonogram[3].KWARTAL);
             Assert.Equal(3, odczytany.RozliczenieKwotyWkladu.Count);
             Assert.Equal("WNP-POIG.04.01.00-14-001/09-01", odczytany.INSTYTUCJE_NUMER_WNIOSKU);
+
+            serializer.Serialize(new StringWriter(), Dane.NowyWniosek());
         }
 
         [Fact]
@@ -152,6 +154,7 @@ namespace Tests
             Dane.UstawZadanie(nowe, 5000);
             Dane.UstawZadanie(wniosek.PostepRzeczowoFinansowy[0], 3000);
             wniosek.PostepRzeczowoFinansowyWierszRazemCross.WYDATKI_BIEZACY_WNIOSEK_KWAL = 70;
+            wniosek.PostepRzeczowoFinansowyWierszRazemCross.WYDATKI_POCZATEK_KWALIFIKOWANE = 90;
             wniosek.PostepRzeczowoFinansowy_PrzenumerujZadania();
 
             CPozycjaPostepRzeczowoFinansowy razem = wniosek.PostepRzeczowoFinansowyWierszRazem;
@@ -163,6 +166,7 @@ namespace Tests
             Assert.Equal(4000m, wniosek.PostepRzeczowoFinansowy_WydatkiCalkowite_WydatkiBiezace_Poczatek());
             Assert.Equal(1600m, wniosek.PostepRzeczowoFinansowy_WydatkiCalkowite_WydatkiPoczatek());
             Assert.Equal(70m, wniosek.PostepRzeczowoFinansowy_WydatkiCross_WydatkiBiezace());
+            Assert.Equal(90m, wniosek.PostepRzeczowoFinansowy_WydatkiCross_WydatkiPoczatek());
 
             wniosek.OProjekt.PROJEKT_PRIORYTET = "9";
             CPozycjaPostepRzeczowoFinansowy inne = wniosek.PostepRzeczowoFinansowyDodajWierszInne(null);

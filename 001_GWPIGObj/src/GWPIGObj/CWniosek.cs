@@ -842,12 +842,12 @@ namespace GWPIGObj
             if (OProjekt.Priorytet9())
                 {
                 CPozycjaPostepRzeczowoFinansowy pozycja = this.PostepRzeczowoFinansowyWierszRazemCrossP9;
-                return Convert.ToDecimal(pozycja.WYDATKI_BIEZACY_WNIOSEK_KWAL);
+                return pozycja.WYDATKI_POCZATEK_KWALIFIKOWANE;
             }
             else
             {
                 CPozycjaPostepRzeczowoFinansowy pozycja = this.PostepRzeczowoFinansowyWierszRazemCross;
-                return Convert.ToDecimal(pozycja.WYDATKI_BIEZACY_WNIOSEK_KWAL);
+                return pozycja.WYDATKI_POCZATEK_KWALIFIKOWANE;
             }
         }
 
@@ -1518,7 +1518,8 @@ namespace GWPIGObj
             //Blad danych instytucji nr 13
             if (INSTYTUCJE_NUMER_WNIOSKU_NR != "")
             {
-                if (Convert.ToInt16(INSTYTUCJE_NUMER_WNIOSKU_NR) < 1 || INSTYTUCJE_NUMER_WNIOSKU_NR.Length != 2)
+                short nr;
+                if (!Int16.TryParse(INSTYTUCJE_NUMER_WNIOSKU_NR, out nr) || nr < 1 || INSTYTUCJE_NUMER_WNIOSKU_NR.Length != 2)
                 {
                     blad = String.Format("Błędny ostatni człon numeru wniosku o płatność - powienien zawierać się między 01-99");
                     ostrzezenia.Add(new CError("maskedTextBoxNUM_NR", blad, "INSTYTUCJA: " + blad, typeInstytucjaForm));
@@ -2373,14 +2374,14 @@ namespace GWPIGObj
         [XmlIgnore]
         public bool PLATNOSC_KONCOWA
         {
-            get { return m_bPlatnoscKoncowa.Value; }
+            get { return m_bPlatnoscKoncowa.GetValueOrDefault(); }
             set { this.m_bPlatnoscKoncowa = value; }
         }
 
         [XmlAttribute("PLATNOSC_KONCOWA")]
         public bool PLATNOSC_KONCOWA_2_XML
         {
-            get { return m_bPlatnoscKoncowa.Value; }
+            get { return m_bPlatnoscKoncowa.GetValueOrDefault(); }
             set { this.m_bPlatnoscKoncowa = value; }
         }
 
