@@ -1329,7 +1329,7 @@ namespace GWPIGObj
 
             foreach (CPozycjaPostepFinansowy elemetn_list in PostepFinansowyPoPriorytecie)
             {
-                if (elemetn_list != pozycja)
+                if (PostepFinansowyPoPriorytecie.IndexOf(elemetn_list) > PostepFinansowyPoPriorytecie.IndexOf(pozycja))
                 {
                     numer_inny = elemetn_list.NUMER_DOKUMENTU.Replace(" ", "");
 
@@ -1763,7 +1763,7 @@ namespace GWPIGObj
                         }
                         if (pozycja.DATA_ZAPLATY_TEKST_2_XLS == "")
                         {
-                            lista.Add(new CError("labelErr", "Brak daty zapłaty w wierszu " + Convert.ToString(lp), "ZESTAWIENIE DOKUMENTÓW: Brak daty zapłaty w wierszu " + Convert.ToString(pozycja.LP_FOR_FORM), typeFinanseForm));
+                            lista.Add(new CError("labelErr", "Brak daty zapłaty w wierszu " + Convert.ToString(pozycja.LP_FOR_FORM), "ZESTAWIENIE DOKUMENTÓW: Brak daty zapłaty w wierszu " + Convert.ToString(pozycja.LP_FOR_FORM), typeFinanseForm));
                         }
 
                         foreach (CDataPozycja data_poz in pozycja.DataZaplaty)
@@ -1783,16 +1783,16 @@ namespace GWPIGObj
 
                         if (pozycja.NUMER_DOKUMENTU == "")
                         {
-                            lista.Add(new CError("labelErr", "Brak numeru dokumentu w wierszu " + Convert.ToString(lp), "ZESTAWIENIE DOKUMENTÓW: Brak numeru dokumentu w wierszu " + Convert.ToString(pozycja.LP_FOR_FORM), typeFinanseForm));
+                            lista.Add(new CError("labelErr", "Brak numeru dokumentu w wierszu " + Convert.ToString(pozycja.LP_FOR_FORM), "ZESTAWIENIE DOKUMENTÓW: Brak numeru dokumentu w wierszu " + Convert.ToString(pozycja.LP_FOR_FORM), typeFinanseForm));
                         }
                         if (pozycja.NUMER_INNY == "")
                         {
-                            lista.Add(new CError("labelErr", "Brak numeru księgowego dokumentu w wierszu " + Convert.ToString(lp), "ZESTAWIENIE DOKUMENTÓW: Brak numeru księgowego dokumentu w wierszu " + Convert.ToString(pozycja.LP_FOR_FORM), typeFinanseForm));
+                            lista.Add(new CError("labelErr", "Brak numeru księgowego dokumentu w wierszu " + Convert.ToString(pozycja.LP_FOR_FORM), "ZESTAWIENIE DOKUMENTÓW: Brak numeru księgowego dokumentu w wierszu " + Convert.ToString(pozycja.LP_FOR_FORM), typeFinanseForm));
                         }
 
                         if (pozycja.NAZWA_TOWARU == "")
                         {
-                            lista.Add(new CError("labelErr", "Brak nazwy towaru/usługi w wierszu " + Convert.ToString(lp), "ZESTAWIENIE DOKUMENTÓW: Brak nazwy towaru/usługi w wierszu " + Convert.ToString(pozycja.LP_FOR_FORM), typeFinanseForm));
+                            lista.Add(new CError("labelErr", "Brak nazwy towaru/usługi w wierszu " + Convert.ToString(pozycja.LP_FOR_FORM), "ZESTAWIENIE DOKUMENTÓW: Brak nazwy towaru/usługi w wierszu " + Convert.ToString(pozycja.LP_FOR_FORM), typeFinanseForm));
                         }
 
                     }
@@ -1817,7 +1817,7 @@ namespace GWPIGObj
                     if ((pozycja.KWOTA_BRUTTO != null) && (pozycja.KWOTA_BRUTTO > -1))
                         if (pozycja.KWOTA_KWAL > pozycja.KWOTA_BRUTTO)
                         {
-                            lista.Add(new CError("labelErr", "Błędne kwoty w wierszu (wydatki kwalifikowane większe od BRUTTO) " + Convert.ToString(lp), "ZESTAWIENIE DOKUMENTÓW: Błędne kwoty w wierszu (wydatki kwalifikowane większe od BRUTTO) " + Convert.ToString(pozycja.LP_FOR_FORM), typeFinanseForm));
+                            lista.Add(new CError("labelErr", "Błędne kwoty w wierszu (wydatki kwalifikowane większe od BRUTTO) " + Convert.ToString(pozycja.LP_FOR_FORM), "ZESTAWIENIE DOKUMENTÓW: Błędne kwoty w wierszu (wydatki kwalifikowane większe od BRUTTO) " + Convert.ToString(pozycja.LP_FOR_FORM), typeFinanseForm));
                         }
 
                     if (pozycja.FLAGA_DOKUMENT)
