@@ -23,6 +23,8 @@ namespace OMHelp
 
          DirectoryInfo folder = new DirectoryInfo(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), directory));
          FileInfo[] f = folder.GetFiles(file_name);
+         if (f.Length == 0)
+            return null;
          return ((FileInfo)f.GetValue(0)).FullName;
 
       }
