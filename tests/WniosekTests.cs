@@ -211,6 +211,8 @@ namespace Tests
             wniosek.UsunDokumentyZZestawienia();
             Assert.Equal(0, wniosek.ZestawienieDokumentow_Dokumenty_Policz());
             Assert.Equal(5, tabela.Count);
+            Assert.Equal(0m, razem.KWOTA_BRUTTO);
+            Assert.Equal(0m, razem.KWOTA_NETTO);
             Assert.Empty(wniosek.PostepFinansowy41.FindAll(p => p.FLAGA_DOKUMENT));
         }
 

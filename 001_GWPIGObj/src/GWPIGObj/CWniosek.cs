@@ -3348,6 +3348,8 @@ namespace GWPIGObj
                 {
                     pozycja.KWOTA_KWAL = 0;
                     pozycja.KWOTA_VAT = 0;
+                    pozycja.KWOTA_BRUTTO = 0;
+                    pozycja.KWOTA_NETTO = 0;
                     lista.Add(pozycja);
                 }
             }
