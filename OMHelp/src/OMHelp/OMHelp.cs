@@ -14,7 +14,7 @@ namespace OMHelp
 
          DirectoryInfo folder = new DirectoryInfo(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), directory));
          FileInfo[] f = folder.GetFiles(fileName);
-         return ((FileInfo)f.GetValue(0)).FullName;
+         return f[0].FullName;
       }
 
       public static string DajIndeks(string file_name)
@@ -25,7 +25,7 @@ namespace OMHelp
          FileInfo[] f = folder.GetFiles(file_name);
          if (f.Length == 0)
             return null;
-         return ((FileInfo)f.GetValue(0)).FullName;
+         return f[0].FullName;
 
       }
       public static string DajSciezke(string file_name)
