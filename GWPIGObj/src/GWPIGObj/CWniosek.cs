@@ -1327,21 +1327,21 @@ namespace GWPIGObj
             string numer_inny;
             string blad;
 
-            foreach (CPozycjaPostepFinansowy elemetn_list in PostepFinansowyPoPriorytecie)
+            foreach (CPozycjaPostepFinansowy element_listy in PostepFinansowyPoPriorytecie)
             {
-                if (PostepFinansowyPoPriorytecie.IndexOf(elemetn_list) > PostepFinansowyPoPriorytecie.IndexOf(pozycja))
+                if (PostepFinansowyPoPriorytecie.IndexOf(element_listy) > PostepFinansowyPoPriorytecie.IndexOf(pozycja))
                 {
-                    numer_inny = elemetn_list.NUMER_DOKUMENTU.Replace(" ", "");
+                    numer_inny = element_listy.NUMER_DOKUMENTU.Replace(" ", "");
 
                     if(numer == numer_inny)
                     {
-                        if (pozycja.DOKUMENT_DATA_WYSTAWIENIA == elemetn_list.DOKUMENT_DATA_WYSTAWIENIA)
+                        if (pozycja.DOKUMENT_DATA_WYSTAWIENIA == element_listy.DOKUMENT_DATA_WYSTAWIENIA)
                         {
-                            if (pozycja.KWOTA_BRUTTO == elemetn_list.KWOTA_BRUTTO)
+                            if (pozycja.KWOTA_BRUTTO == element_listy.KWOTA_BRUTTO)
                             {
                                 blad = String.Format("Znaleziono podobne pozycje na zestawieniu dokumentów: wiersze {0} i {1}",
                                                         this.PostepFinansowyPoPriorytecie.IndexOf(pozycja) + 1,
-                                                        this.PostepFinansowyPoPriorytecie.IndexOf(elemetn_list) + 1);
+                                                        this.PostepFinansowyPoPriorytecie.IndexOf(element_listy) + 1);
 
                                 ostrzezenia.Add(new CError("labelErr", blad, "ZESTAWIENIE DOKUMENTÓW: " + blad, typeFinanseForm));
                             }
