@@ -61,15 +61,15 @@ namespace GWPIGObj
 
         private string m_strInstytucjeNumerWnioskuNR = "";
 
-        private decimal m_dInstutucjaKwotaWydatkowKwalWniosek = Convert.ToDecimal(0);
+        private decimal m_dInstytucjaKwotaWydatkowKwalWniosek = Convert.ToDecimal(0);
 
-        private decimal m_dInstutucjaKwotaWydatkowKwalWniosekPP = Convert.ToDecimal(0);
+        private decimal m_dInstytucjaKwotaWydatkowKwalWniosekPP = Convert.ToDecimal(0);
 
-        private decimal m_dInstutucjaKwotaWydatkowWkladUE = Convert.ToDecimal(0);
+        private decimal m_dInstytucjaKwotaWydatkowWkladUE = Convert.ToDecimal(0);
 
-        private decimal m_dInstutucjaKwotaWydatkowDofinansowanie = Convert.ToDecimal(0);
+        private decimal m_dInstytucjaKwotaWydatkowDofinansowanie = Convert.ToDecimal(0);
 
-        private decimal m_dInstutucjaKwotaWydatkowDofinansowanieUE = Convert.ToDecimal(0);
+        private decimal m_dInstytucjaKwotaWydatkowDofinansowanieUE = Convert.ToDecimal(0);
 
         private decimal m_dInstytucjePlatnoscZaliczkowa = Convert.ToDecimal(0);
 
@@ -2490,7 +2490,7 @@ namespace GWPIGObj
         [XmlIgnore]
         public decimal INSTYTUCJE_KWOTA_KWALI_WNIOSEK
         {
-            get { return m_dInstutucjaKwotaWydatkowKwalWniosek; }
+            get { return m_dInstytucjaKwotaWydatkowKwalWniosek; }
             set
             {
                 if (value < 0)
@@ -2498,21 +2498,21 @@ namespace GWPIGObj
                     throw (new Exception("Wartość musi być dodatnia"));
                 }
 
-                m_dInstutucjaKwotaWydatkowKwalWniosek = value;
+                m_dInstytucjaKwotaWydatkowKwalWniosek = value;
             }
         }
 
         [XmlAttribute("INSTYTUCJE_KWOTA_KWALI_WNIOSEK")]
         public string INSTYTUCJE_KWOTA_KWALI_WNIOSEK_2_XML
         {
-            get { return CConvert.DecimalToString(m_dInstutucjaKwotaWydatkowKwalWniosek); }
-            set { m_dInstutucjaKwotaWydatkowKwalWniosek = CConvert.StringToDecimal(value); }
+            get { return CConvert.DecimalToString(m_dInstytucjaKwotaWydatkowKwalWniosek); }
+            set { m_dInstytucjaKwotaWydatkowKwalWniosek = CConvert.StringToDecimal(value); }
         }
 
         [XmlIgnore]
         public decimal INSTYTUCJE_KWOTA_KWALI_WNIOSEK_PP
         {
-            get { return m_dInstutucjaKwotaWydatkowKwalWniosekPP; }
+            get { return m_dInstytucjaKwotaWydatkowKwalWniosekPP; }
             set
             {
                 if (value < 0)
@@ -2520,22 +2520,22 @@ namespace GWPIGObj
                     throw (new Exception("Wartość musi być dodatnia"));
                 }
 
-                m_dInstutucjaKwotaWydatkowKwalWniosekPP = value;
+                m_dInstytucjaKwotaWydatkowKwalWniosekPP = value;
             }
         }
 
         [XmlAttribute("INSTYTUCJE_KWOTA_KWALI_WNIOSEK_PP")]
         public string INSTYTUCJE_KWOTA_KWALI_WNIOSEK_PP_2_XML
         {
-            get { return CConvert.DecimalToString(m_dInstutucjaKwotaWydatkowKwalWniosekPP); }
-            set { m_dInstutucjaKwotaWydatkowKwalWniosekPP = CConvert.StringToDecimal(value); }
+            get { return CConvert.DecimalToString(m_dInstytucjaKwotaWydatkowKwalWniosekPP); }
+            set { m_dInstytucjaKwotaWydatkowKwalWniosekPP = CConvert.StringToDecimal(value); }
         }
 
 
         [XmlIgnore]
         public decimal INSTYTUCJE_KWOTA_WYDATKOW_UE
         {
-            get { return m_dInstutucjaKwotaWydatkowWkladUE; }
+            get { return m_dInstytucjaKwotaWydatkowWkladUE; }
             set
             {
                 if (value < 0)
@@ -2543,21 +2543,21 @@ namespace GWPIGObj
                     throw (new Exception("Wartość musi być dodatnia"));
                 }
 
-                m_dInstutucjaKwotaWydatkowWkladUE = value;
+                m_dInstytucjaKwotaWydatkowWkladUE = value;
             }
         }
 
         [XmlAttribute("INSTYTUCJE_KWOTA_WYDATKOW_UE")]
         public string INSTYTUCJE_KWOTA_WYDATKOW_UE_2_XML
         {
-            get { return CConvert.DecimalToString(m_dInstutucjaKwotaWydatkowWkladUE); }
-            set { m_dInstutucjaKwotaWydatkowWkladUE = CConvert.StringToDecimal(value); }
+            get { return CConvert.DecimalToString(m_dInstytucjaKwotaWydatkowWkladUE); }
+            set { m_dInstytucjaKwotaWydatkowWkladUE = CConvert.StringToDecimal(value); }
         }
 
         [XmlIgnore]
         public decimal INSTYTUCJE_KWOTA_WYDATKOW_DOFINANSOWANIE
         {
-            get { return m_dInstutucjaKwotaWydatkowDofinansowanie; }
+            get { return m_dInstytucjaKwotaWydatkowDofinansowanie; }
             set
             {
                 if (value < 0)
@@ -2565,21 +2565,21 @@ namespace GWPIGObj
                     throw (new Exception("Wartość musi być dodatnia"));
                 }
 
-                m_dInstutucjaKwotaWydatkowDofinansowanie = value;
+                m_dInstytucjaKwotaWydatkowDofinansowanie = value;
             }
         }
 
         [XmlAttribute("INSTYTUCJE_KWOTA_WYDATKOW_DOFINANSOWANIE")]
         public string INSTYTUCJE_KWOTA_WYDATKOW_DOFINANSOWANIE_2_XML
         {
-            get { return CConvert.DecimalToString(m_dInstutucjaKwotaWydatkowDofinansowanie); }
-            set { m_dInstutucjaKwotaWydatkowDofinansowanie = CConvert.StringToDecimal(value); }
+            get { return CConvert.DecimalToString(m_dInstytucjaKwotaWydatkowDofinansowanie); }
+            set { m_dInstytucjaKwotaWydatkowDofinansowanie = CConvert.StringToDecimal(value); }
         }
 
         [XmlIgnore]
         public decimal INSTYTUCJE_KWOTA_WYDATKOW_DOFINANSOWANIE_UE
         {
-            get { return m_dInstutucjaKwotaWydatkowDofinansowanieUE; }
+            get { return m_dInstytucjaKwotaWydatkowDofinansowanieUE; }
             set
             {
                 if (value < 0)
@@ -2587,7 +2587,7 @@ namespace GWPIGObj
                     throw (new Exception("Wartość musi być dodatnia"));
                 }
 
-                m_dInstutucjaKwotaWydatkowDofinansowanieUE = value;
+                m_dInstytucjaKwotaWydatkowDofinansowanieUE = value;
                 CInstytucjeZrodlaSfinansowania pozycja = ZrodlaFinansowaniaDajWierszEFRR();
                 pozycja.KWOTA_WYDATKOW_KWAL = value;
                 pozycja.KWOTA_WYDATKOW_OGOLEM = value;
@@ -2597,8 +2597,8 @@ namespace GWPIGObj
         [XmlAttribute("INSTYTUCJE_KWOTA_WYDATKOW_DOFINANSOWANIE_UE")]
         public string INSTYTUCJE_KWOTA_WYDATKOW_DOFINANSOWANIE_UE_2_XML
         {
-            get { return CConvert.DecimalToString(m_dInstutucjaKwotaWydatkowDofinansowanieUE); }
-            set { m_dInstutucjaKwotaWydatkowDofinansowanieUE = CConvert.StringToDecimal(value); }
+            get { return CConvert.DecimalToString(m_dInstytucjaKwotaWydatkowDofinansowanieUE); }
+            set { m_dInstytucjaKwotaWydatkowDofinansowanieUE = CConvert.StringToDecimal(value); }
         }
 
         [XmlIgnore]
