@@ -1725,7 +1725,6 @@ namespace GWPIGObj
             //blad danych 11.2
             if ((!OProjekt.FLAGA_SPRAWOZDANIE) && (!OProjekt.FLAGA_PIERWSZY_WNIOSEK) && (this.FLAGA_ZESTAWIENIE))
             {
-                int lp = 1;
                 foreach (CPozycjaPostepFinansowy pozycja in PostepFinansowyPoPriorytecie)
                 {
                     if (pozycja.FLAGA_DOKUMENT)
@@ -1858,8 +1857,6 @@ namespace GWPIGObj
                                         }
                         }
                     }
-
-                    lp = lp + 1;
                 }
             }
             #region Daty w zestawieniu
